@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace TELTATRO.AppKit
+{
+	public class CustomSplitContainer : SplitContainer
+	{
+	}
+}
