@@ -140,9 +140,11 @@ namespace TELTATRO.CommonDialogsKit
 			XmlLanguageManager mgr = XmlLanguageManager.Shared;
 			DictionaryController controller = DictionaryController.GetInstance();
 			foreach(XmlLanguage language in mgr) {
-				// The hide filter checks only SSCEDictionaries and never the controller's
-				// dictionaries. The "none" entry is kept here whatever the checkbox says.
-				if(language.SSCEDictionaries.Count == 0 && language.Code != "none" && mHide.Checked == true) continue;
+				// A language has spell check with SSCE dictionaries or the controller's dictionary.
+				bool spellCheck = language.SSCEDictionaries.Count > 0 || (controller.GetDictionary(language.Code) != null && controller.GetDictionary(language.Code).HasSpellCheck);
+				// The hide filter drops the languages without spell check. The "none" entry is kept
+				// here whatever the checkbox says.
+				if(!spellCheck && language.Code != "none" && mHide.Checked == true) continue;
 				// HideNone removes the "none" entry even when the checkbox is cleared.
 				if(HideNone == true && language.Code == "none") continue;
 
@@ -153,9 +155,8 @@ namespace TELTATRO.CommonDialogsKit
 				nameColumn.Value = language.Language;
 				nameColumn.Tag = language.Code;
 
-				// A row is bold if it has SSCE dictionaries, is "none", or the controller has a
-				// spell-check dictionary for its code.
-				if(language.SSCEDictionaries.Count > 0 || language.Code == "none" || (controller.GetDictionary(language.Code) != null && controller.GetDictionary(language.Code).HasSpellCheck)) {
+				// A row is bold if it has spell check or is "none".
+				if(spellCheck || language.Code == "none") {
 					nameColumn.Style = new DataGridViewCellStyle();
 					// The bold font is derived from the dialog's own Font, so its size follows the
 					// page.
