@@ -52,23 +52,26 @@ namespace TELTATRO.AppKit
 
 		private void MoveSelected(int step)
 		{
-			// The row nearest the edge it moves towards goes first, so each moves past an
-			// unselected neighbour.
+			// The row nearest the edge it moves towards goes first. A row at the edge stays, and so
+			// does a selected row right behind one that stays.
 			List<DataGridViewRow> rows = new List<DataGridViewRow>();
 			foreach (DataGridViewRow row in SelectedRows)
 			{
 				rows.Add(row);
 			}
-			rows.Sort((a, b) => (a.Index - b.Index) * step * -1);
+			rows.Sort((a, b) => (b.Index - a.Index) * step);
 
+			int edge = step < 0 ? 0 : Rows.Count - 1;
 			foreach (DataGridViewRow row in rows)
 			{
-				int index = row.Index + step;
-				if (index >= 0 && index < Rows.Count)
+				int index = row.Index;
+				if (index == edge)
 				{
-					Rows.Remove(row);
-					Rows.Insert(index, row);
+					edge -= step;
+					continue;
 				}
+				Rows.Remove(row);
+				Rows.Insert(index + step, row);
 			}
 
 			ClearSelection();
