@@ -163,8 +163,9 @@ namespace TELTATRO.CommonDialogsKit
 		{
 			int startY = r.Y + mGridSize.Height;
 
-			// A zero width would give a dash pattern with a zero gap, so nothing is drawn.
-			if (mGridSize.Width == 0) { return; }
+			// A zero width would give a dash pattern with a zero gap, and a zero height a row step
+			// of zero, so nothing is drawn.
+			if (mGridSize.Width == 0 || mGridSize.Height == 0) { return; }
 
 			using (Pen ColorPen = new Pen(Color.Gray, 1))
 			{

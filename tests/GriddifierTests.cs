@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -82,6 +83,21 @@ namespace TELTATRO.CommonDialogsKit.Tests
 
 			// The right edge, 28 before, lands at 30 only because location and size both moved.
 			Assert.Equal(new Rectangle(10, 20, 10, 20), r);
+		}
+
+		[Fact]
+		public void DrawsNothingAndReturnsForAZeroHeight()
+		{
+			Griddifier grid = new Griddifier();
+			grid.GridSize = new Size(10, 0);
+
+			// Run aside, so a loop that never ends fails the test instead of hanging the run.
+			Bitmap painted = null;
+			Thread paint = new Thread(() => painted = TestSupport.Paint(60, 50, c => grid.Draw(c, new Rectangle(0, 0, 60, 50))));
+			paint.IsBackground = true;
+			paint.Start();
+			Assert.True(paint.Join(5000), "Draw did not return");
+			Assert.True(TestSupport.IsWhite(painted.GetPixel(10, 10)));
 		}
 
 		[Fact]
