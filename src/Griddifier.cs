@@ -84,17 +84,18 @@ namespace TELTATRO.CommonDialogsKit
 			// A zero grid dimension leaves that axis unchanged instead of dividing by zero.
 			if (width != 0)
 			{
-				err_x = p.X % width;
+				err_x = ((p.X % width) + width) % width;
 				int x2 = p.X;
 				// Rounds half up: with width 10, 14 gives error 4 and goes to 10, 15 gives 5 and
-				// goes to 20; for negatives the remainder is negative, so -4 goes to 0.
+				// goes to 20; a negative remainder is taken from the line below, so -7 gives
+				// error 3 and goes to -10, and -4 goes to 0.
 				err_x = (err_x < (width / 2.0)) ? -err_x : width - err_x;
 				p.X = x2 + err_x;
 			}
 
 			if (height != 0)
 			{
-				err_y = p.Y % height;
+				err_y = ((p.Y % height) + height) % height;
 				err_y = (err_y < (height / 2.0)) ? -err_y : height - err_y;
 				p.Y = p.Y + err_y;
 			}

@@ -37,7 +37,7 @@ namespace TELTATRO.CommonDialogsKit.Tests
 		}
 
 		[Fact]
-		public void RoundsHalfUpAndNegativesTowardsZero()
+		public void RoundsHalfUpOnBothSidesOfZero()
 		{
 			Griddifier grid = new Griddifier();
 
