@@ -392,15 +392,16 @@ namespace TELTATRO.CommonDialogsKit
 						if (found)
 						{
 							value.X -= c.X - point2.X;
+							value.Y -= c.Y - point2.Y;
 						}
 						break;
 					case SnapSideType.CenterH:
-						// With snapOpposite, a CenterH request may fall back to a vertical centre
-						// snap; only the Y offset is then applied, and it is zero, so the
-						// rectangle does not move.
+						// With snapOpposite, a centre request may fall back to the other axis's
+						// centre, so both offsets are applied; the one not snapped is zero.
 						found = Snap(ref point2, SnapSideType.CenterH, snapOpposite);
 						if (found)
 						{
+							value.X -= c.X - point2.X;
 							value.Y -= c.Y - point2.Y;
 						}
 						break;
