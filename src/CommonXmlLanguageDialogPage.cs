@@ -116,6 +116,7 @@ namespace TELTATRO.CommonDialogsKit
 
 		#region Private
 		private bool mHideNone;
+		private Font mBoldFont;
 
 		protected void LoadTable ()
 		{
@@ -159,8 +160,9 @@ namespace TELTATRO.CommonDialogsKit
 				if(spellCheck || language.Code == "none") {
 					nameColumn.Style = new DataGridViewCellStyle();
 					// The bold font is derived from the dialog's own Font, so its size follows the
-					// page.
-					nameColumn.Style.Font = new Font(Font, FontStyle.Bold);
+					// page. One serves every bold row of every load and goes with the page.
+					if(mBoldFont == null) mBoldFont = new Font(Font, FontStyle.Bold);
+					nameColumn.Style.Font = mBoldFont;
 				}
 			}
 
@@ -190,6 +192,7 @@ namespace TELTATRO.CommonDialogsKit
 				{
 					components.Dispose();
 				}
+				if (mBoldFont != null) mBoldFont.Dispose();
 			}
 			base.Dispose( disposing );
 		}
