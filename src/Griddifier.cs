@@ -33,9 +33,9 @@ namespace TELTATRO.CommonDialogsKit
 		{
 			if (!mEnabled) { return y; }
 
-			Point pb = new Point(0, (int)y);
-			Griddify(ref pb);
-			return pb.Y;
+			Point p = new Point(0, (int)y);
+			Griddify(ref p);
+			return p.Y;
 		}
 
 		public int GriddifyX(int x)
@@ -67,8 +67,8 @@ namespace TELTATRO.CommonDialogsKit
 			// is always lost, even when it already lies on the grid.
 			var temp = new Point((int)p.X, (int)p.Y);
 			Griddify(ref temp);
-			p.X = (int)temp.X;
-			p.Y = (int)temp.Y;
+			p.X = temp.X;
+			p.Y = temp.Y;
 		}
 
 		public void Griddify(ref Point p)
@@ -78,26 +78,25 @@ namespace TELTATRO.CommonDialogsKit
 			int width = mGridSize.Width;
 			int height = mGridSize.Height;
 
-			int err_x;
-			int err_y;
+			int errorX;
+			int errorY;
 
 			// A zero grid dimension leaves that axis unchanged instead of dividing by zero.
 			if (width != 0)
 			{
-				err_x = ((p.X % width) + width) % width;
-				int x2 = p.X;
+				errorX = ((p.X % width) + width) % width;
 				// Rounds half up: with width 10, 14 gives error 4 and goes to 10, 15 gives 5 and
 				// goes to 20; a negative remainder is taken from the line below, so -7 gives
 				// error 3 and goes to -10, and -4 goes to 0.
-				err_x = (err_x < (width / 2.0)) ? -err_x : width - err_x;
-				p.X = x2 + err_x;
+				errorX = (errorX < (width / 2.0)) ? -errorX : width - errorX;
+				p.X = p.X + errorX;
 			}
 
 			if (height != 0)
 			{
-				err_y = ((p.Y % height) + height) % height;
-				err_y = (err_y < (height / 2.0)) ? -err_y : height - err_y;
-				p.Y = p.Y + err_y;
+				errorY = ((p.Y % height) + height) % height;
+				errorY = (errorY < (height / 2.0)) ? -errorY : height - errorY;
+				p.Y = p.Y + errorY;
 			}
 		}
 
@@ -132,12 +131,12 @@ namespace TELTATRO.CommonDialogsKit
 		/// </summary>
 		public void SaveSettings(Registry reg)
 		{
-			using (var Grid = new Registry(reg, "Grid"))
+			using (var grid = new Registry(reg, "Grid"))
 			{
-				Grid.Set("Show", mShow);
-				Grid.Set("Enabled", mEnabled);
-				Grid.Set("Width", mGridSize.Width);
-				Grid.Set("Height", mGridSize.Height);
+				grid.Set("Show", mShow);
+				grid.Set("Enabled", mEnabled);
+				grid.Set("Width", mGridSize.Width);
+				grid.Set("Height", mGridSize.Height);
 			}
 		}
 
@@ -146,12 +145,12 @@ namespace TELTATRO.CommonDialogsKit
 		/// </summary>
 		public void LoadSettings(Registry reg)
 		{
-			using (var Grid = new Registry(reg, "Grid"))
+			using (var grid = new Registry(reg, "Grid"))
 			{
-				mShow = Grid.GetBool("Show", mShow);
-				mEnabled = Grid.GetBool("Enabled", mEnabled);
-				mGridSize.Width = Grid.GetInt("Width", mGridSize.Width);
-				mGridSize.Height = Grid.GetInt("Height", mGridSize.Height);
+				mShow = grid.GetBool("Show", mShow);
+				mEnabled = grid.GetBool("Enabled", mEnabled);
+				mGridSize.Width = grid.GetInt("Width", mGridSize.Width);
+				mGridSize.Height = grid.GetInt("Height", mGridSize.Height);
 			}
 		}
 
@@ -168,14 +167,14 @@ namespace TELTATRO.CommonDialogsKit
 			// of zero, so nothing is drawn.
 			if (mGridSize.Width == 0 || mGridSize.Height == 0) { return; }
 
-			using (Pen ColorPen = new Pen(Color.Gray, 1))
+			using (Pen pen = new Pen(Color.Gray, 1))
 			{
-				ColorPen.DashPattern = new float[] { 1, mGridSize.Width - 1 };
-				int endX = r.X + mGridSize.Width;
+				pen.DashPattern = new float[] { 1, mGridSize.Width - 1 };
+				int startX = r.X + mGridSize.Width;
 
 				for (int j = startY; j < r.Bottom; j += mGridSize.Height)
 				{
-					g.DrawLine(ColorPen, endX, j, r.Right, j);
+					g.DrawLine(pen, startX, j, r.Right, j);
 				}
 			}
 		}
