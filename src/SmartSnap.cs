@@ -73,8 +73,8 @@ namespace TELTATRO.CommonDialogsKit
 			if (!mEnabled) { return; }
 			int bottom;
 			int top;
-			Pen pen;
-			Pen pen2;
+			Pen outlinePen;
+			Pen guidePen;
 			if (mSnappedVertical.HasValue)
 			{
 				// The guide line starts as a single point at the dragged position and is stretched
@@ -82,97 +82,97 @@ namespace TELTATRO.CommonDialogsKit
 				// targets.
 				bottom = mSnappedVertical.Value.Y;
 				top = mSnappedVertical.Value.Y;
-				pen = new Pen(Color.FromArgb(160, mEdgeSnapColor));
-				pen2 = new Pen(Color.FromArgb(255, mEdgeSnapColor), 2);
+				outlinePen = new Pen(Color.FromArgb(160, mEdgeSnapColor));
+				guidePen = new Pen(Color.FromArgb(255, mEdgeSnapColor), 2);
 				// The snapped coordinate may have come from either a left or right edge, so both
 				// lists are checked.
 				if (mRectangles[SnapSideType.Left].ContainsKey(mSnappedVertical.Value.X))
 				{
 					foreach (Rectangle rectangle in mRectangles[SnapSideType.Left][mSnappedVertical.Value.X])
 					{
-						cxt.DrawRectangle(pen, rectangle);
+						cxt.DrawRectangle(outlinePen, rectangle);
 						top = Math.Min(top, rectangle.Top);
 						bottom = Math.Max(bottom, rectangle.Bottom);
 					}
 				}
 				if (mRectangles[SnapSideType.Right].ContainsKey(mSnappedVertical.Value.X))
 				{
-					foreach (Rectangle rectangle2 in mRectangles[SnapSideType.Right][mSnappedVertical.Value.X])
+					foreach (Rectangle rectangle in mRectangles[SnapSideType.Right][mSnappedVertical.Value.X])
 					{
-						cxt.DrawRectangle(pen, rectangle2);
-						top = Math.Min(top, rectangle2.Top);
-						bottom = Math.Max(bottom, rectangle2.Bottom);
+						cxt.DrawRectangle(outlinePen, rectangle);
+						top = Math.Min(top, rectangle.Top);
+						bottom = Math.Max(bottom, rectangle.Bottom);
 					}
 				}
-				cxt.DrawLine(pen2, new Point(mSnappedVertical.Value.X, top), new Point(mSnappedVertical.Value.X, bottom));
-				pen.Dispose();
-				pen2.Dispose();
+				cxt.DrawLine(guidePen, new Point(mSnappedVertical.Value.X, top), new Point(mSnappedVertical.Value.X, bottom));
+				outlinePen.Dispose();
+				guidePen.Dispose();
 			}
 			if (mSnappedHorizontal.HasValue)
 			{
 				int right = mSnappedHorizontal.Value.X;
 				int left = mSnappedHorizontal.Value.X;
-				pen = new Pen(Color.FromArgb(160, mEdgeSnapColor));
-				pen2 = new Pen(Color.FromArgb(255, mEdgeSnapColor), 2);
+				outlinePen = new Pen(Color.FromArgb(160, mEdgeSnapColor));
+				guidePen = new Pen(Color.FromArgb(255, mEdgeSnapColor), 2);
 				if (mRectangles[SnapSideType.Top].ContainsKey(mSnappedHorizontal.Value.Y))
 				{
-					foreach (Rectangle rectangle3 in mRectangles[SnapSideType.Top][mSnappedHorizontal.Value.Y])
+					foreach (Rectangle rectangle in mRectangles[SnapSideType.Top][mSnappedHorizontal.Value.Y])
 					{
-						cxt.DrawRectangle(pen, rectangle3);
-						left = Math.Min(left, rectangle3.Left);
-						right = Math.Max(right, rectangle3.Right);
+						cxt.DrawRectangle(outlinePen, rectangle);
+						left = Math.Min(left, rectangle.Left);
+						right = Math.Max(right, rectangle.Right);
 					}
 				}
 				if (mRectangles[SnapSideType.Bottom].ContainsKey(mSnappedHorizontal.Value.Y))
 				{
-					foreach (Rectangle rectangle4 in mRectangles[SnapSideType.Bottom][mSnappedHorizontal.Value.Y])
+					foreach (Rectangle rectangle in mRectangles[SnapSideType.Bottom][mSnappedHorizontal.Value.Y])
 					{
-						cxt.DrawRectangle(pen, rectangle4);
-						left = Math.Min(left, rectangle4.Left);
-						right = Math.Max(right, rectangle4.Right);
+						cxt.DrawRectangle(outlinePen, rectangle);
+						left = Math.Min(left, rectangle.Left);
+						right = Math.Max(right, rectangle.Right);
 					}
 				}
-				cxt.DrawLine(pen2, new Point(left, mSnappedHorizontal.Value.Y), new Point(right, mSnappedHorizontal.Value.Y));
-				pen.Dispose();
-				pen2.Dispose();
+				cxt.DrawLine(guidePen, new Point(left, mSnappedHorizontal.Value.Y), new Point(right, mSnappedHorizontal.Value.Y));
+				outlinePen.Dispose();
+				guidePen.Dispose();
 			}
 			if (mSnappedCenterVertical.HasValue)
 			{
 				bottom = mSnappedCenterVertical.Value.Y;
 				top = mSnappedCenterVertical.Value.Y;
-				pen = new Pen(Color.FromArgb(160, mCenterSnapColor));
-				pen2 = new Pen(Color.FromArgb(255, mCenterSnapColor), 2);
+				outlinePen = new Pen(Color.FromArgb(160, mCenterSnapColor));
+				guidePen = new Pen(Color.FromArgb(255, mCenterSnapColor), 2);
 				if (mRectangles[SnapSideType.CenterV].ContainsKey(mSnappedCenterVertical.Value.X))
 				{
-					foreach (Rectangle rectangle5 in mRectangles[SnapSideType.CenterV][mSnappedCenterVertical.Value.X])
+					foreach (Rectangle rectangle in mRectangles[SnapSideType.CenterV][mSnappedCenterVertical.Value.X])
 					{
-						cxt.DrawRectangle(pen, rectangle5);
-						top = Math.Min(top, rectangle5.Top);
-						bottom = Math.Max(bottom, rectangle5.Bottom);
+						cxt.DrawRectangle(outlinePen, rectangle);
+						top = Math.Min(top, rectangle.Top);
+						bottom = Math.Max(bottom, rectangle.Bottom);
 					}
 				}
-				cxt.DrawLine(pen2, new Point(mSnappedCenterVertical.Value.X, top), new Point(mSnappedCenterVertical.Value.X, bottom));
-				pen.Dispose();
-				pen2.Dispose();
+				cxt.DrawLine(guidePen, new Point(mSnappedCenterVertical.Value.X, top), new Point(mSnappedCenterVertical.Value.X, bottom));
+				outlinePen.Dispose();
+				guidePen.Dispose();
 			}
 			if (mSnappedCenterHorizontal.HasValue)
 			{
 				int right = mSnappedCenterHorizontal.Value.X;
 				int left = mSnappedCenterHorizontal.Value.X;
-				pen = new Pen(Color.FromArgb(160, mCenterSnapColor));
-				pen2 = new Pen(Color.FromArgb(255, mCenterSnapColor), 2);
+				outlinePen = new Pen(Color.FromArgb(160, mCenterSnapColor));
+				guidePen = new Pen(Color.FromArgb(255, mCenterSnapColor), 2);
 				if (mRectangles[SnapSideType.CenterH].ContainsKey(mSnappedCenterHorizontal.Value.Y))
 				{
-					foreach (Rectangle rectangle6 in mRectangles[SnapSideType.CenterH][mSnappedCenterHorizontal.Value.Y])
+					foreach (Rectangle rectangle in mRectangles[SnapSideType.CenterH][mSnappedCenterHorizontal.Value.Y])
 					{
-						cxt.DrawRectangle(pen, rectangle6);
-						left = Math.Min(left, rectangle6.Left);
-						right = Math.Max(right, rectangle6.Right);
+						cxt.DrawRectangle(outlinePen, rectangle);
+						left = Math.Min(left, rectangle.Left);
+						right = Math.Max(right, rectangle.Right);
 					}
 				}
-				cxt.DrawLine(pen2, new Point(left, mSnappedCenterHorizontal.Value.Y), new Point(right, mSnappedCenterHorizontal.Value.Y));
-				pen.Dispose();
-				pen2.Dispose();
+				cxt.DrawLine(guidePen, new Point(left, mSnappedCenterHorizontal.Value.Y), new Point(right, mSnappedCenterHorizontal.Value.Y));
+				outlinePen.Dispose();
+				guidePen.Dispose();
 			}
 		}
 
@@ -348,61 +348,61 @@ namespace TELTATRO.CommonDialogsKit
 
 			if (Enabled)
 			{
-				// c keeps the original centre while point2 is changed by the snap, so their
+				// originalCenter keeps the centre while center is changed by the snap, so their
 				// difference is the shift to apply.
-				Point c = value.Center();
-				Point point2 = value.Center();
-				Point point3 = value.CenterLeft();
-				Point point4 = value.CenterRight();
-				Point point5 = value.CenterTop();
-				Point point6 = value.CenterBottom();
+				Point originalCenter = value.Center();
+				Point center = value.Center();
+				Point centerLeft = value.CenterLeft();
+				Point centerRight = value.CenterRight();
+				Point centerTop = value.CenterTop();
+				Point centerBottom = value.CenterBottom();
 
 				switch (type)
 				{
 					case SnapSideType.Left:
-						found = Snap(ref point3, SnapSideType.Left, snapOpposite);
+						found = Snap(ref centerLeft, SnapSideType.Left, snapOpposite);
 						if (found)
 						{
-							value.X = point3.X;
+							value.X = centerLeft.X;
 						}
 						break;
 					case SnapSideType.Right:
-						found = Snap(ref point4, SnapSideType.Right, snapOpposite);
+						found = Snap(ref centerRight, SnapSideType.Right, snapOpposite);
 						if (found)
 						{
-							value.X -= value.Right - point4.X;
+							value.X -= value.Right - centerRight.X;
 						}
 						break;
 					case SnapSideType.Top:
-						found = Snap(ref point5, SnapSideType.Top, snapOpposite);
+						found = Snap(ref centerTop, SnapSideType.Top, snapOpposite);
 						if (found)
 						{
-							value.Y = point5.Y;
+							value.Y = centerTop.Y;
 						}
 						break;
 					case SnapSideType.Bottom:
-						found = Snap(ref point6, SnapSideType.Bottom, snapOpposite);
+						found = Snap(ref centerBottom, SnapSideType.Bottom, snapOpposite);
 						if (found)
 						{
-							value.Y -= value.Bottom - point6.Y;
+							value.Y -= value.Bottom - centerBottom.Y;
 						}
 						break;
 					case SnapSideType.CenterV:
-						found = Snap(ref point2, SnapSideType.CenterV, snapOpposite);
+						found = Snap(ref center, SnapSideType.CenterV, snapOpposite);
 						if (found)
 						{
-							value.X -= c.X - point2.X;
-							value.Y -= c.Y - point2.Y;
+							value.X -= originalCenter.X - center.X;
+							value.Y -= originalCenter.Y - center.Y;
 						}
 						break;
 					case SnapSideType.CenterH:
 						// With snapOpposite, a centre request may fall back to the other axis's
 						// centre, so both offsets are applied; the one not snapped is zero.
-						found = Snap(ref point2, SnapSideType.CenterH, snapOpposite);
+						found = Snap(ref center, SnapSideType.CenterH, snapOpposite);
 						if (found)
 						{
-							value.X -= c.X - point2.X;
-							value.Y -= c.Y - point2.Y;
+							value.X -= originalCenter.X - center.X;
+							value.Y -= originalCenter.Y - center.Y;
 						}
 						break;
 					default:
