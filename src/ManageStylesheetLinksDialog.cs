@@ -76,10 +76,8 @@ namespace TELTATRO.CommonDialogsKit
 			InitializeComponent();
 			this._relativeRoot = projectRoot;
 			base.HelpSystemCSHID = "Stylesheet_Links_Dialog";
-			// mAdd runs RemoveLinks and mRemove runs AddLinks. The double-click handlers and
-			// OnUpdateUI follow the same pairing, so change them together.
-			this.SetToolTip(this.mAdd, LocalizedStrings.Get(42, "Remove selected stylesheet from current links"));
-			this.SetToolTip(this.mRemove, LocalizedStrings.Get(43, "Add selected stylesheet to current links"));
+			this.SetToolTip(this.mRemove, LocalizedStrings.Get(42, "Remove selected stylesheet from current links"));
+			this.SetToolTip(this.mAdd, LocalizedStrings.Get(43, "Add selected stylesheet to current links"));
 			this.SetToolTip(this.mUp, LocalizedStrings.Get(44, "Move selected stylesheet up in current stylesheet link order"));
 			this.SetToolTip(this.mDown, LocalizedStrings.Get(45, "Move selected stylesheet down in current stylesheet link order"));
 			this.SetToolTip(this.mAddNew, LocalizedStrings.Get(46, "Add new stylesheet to project"));
@@ -111,10 +109,10 @@ namespace TELTATRO.CommonDialogsKit
 			mUp.ImageIndex = 0;
 			mDown.ImageList = ExternalImageManager.Shared.GetImageList(new Url("resources:Images/MoveDown.bmp"));
 			mDown.ImageIndex = 0;
-			mRemove.ImageList = ExternalImageManager.Shared.GetImageList(new Url("resources:Images/MoveRight.bmp"));
-			mRemove.ImageIndex = 0;
-			mAdd.ImageList = ExternalImageManager.Shared.GetImageList(new Url("resources:Images/MoveLeft.bmp"));
+			mAdd.ImageList = ExternalImageManager.Shared.GetImageList(new Url("resources:Images/MoveRight.bmp"));
 			mAdd.ImageIndex = 0;
+			mRemove.ImageList = ExternalImageManager.Shared.GetImageList(new Url("resources:Images/MoveLeft.bmp"));
+			mRemove.ImageIndex = 0;
 
 			mSplitter = WrapInVerticalSplitter(this.mLeftPanel, this.mCurrent);
 			mCurrent.AllowUserToAddRows = false;
@@ -128,7 +126,7 @@ namespace TELTATRO.CommonDialogsKit
 
 			mCurrent.DoubleClick += ((c, o) =>
 			{
-				this.OnControlClicked(this.mAdd);
+				this.OnControlClicked(this.mRemove);
 			});
 			var linkColid = new DataGridViewTextBoxColumn();
 			linkColid.Name = "Links";
@@ -162,7 +160,7 @@ namespace TELTATRO.CommonDialogsKit
 			mStylesheetsTable.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			mStylesheetsTable.DoubleClick += ((c, p) =>
 			{
-				this.OnControlClicked(this.mRemove);
+				this.OnControlClicked(this.mAdd);
 			});
 			var nameColid = new DataGridViewTextBoxColumn();
 			nameColid.Name = "Stylesheets";
@@ -194,8 +192,8 @@ namespace TELTATRO.CommonDialogsKit
 			base.OnUpdateUI(c);
 			// Only rows whose first cell holds a Url enable these buttons, so the "(there are no
 			// stylesheets)" placeholder row enables none of them.
-			mAdd.Enabled = mCurrent.SelectedRows.Count > 0 && mCurrent.SelectedRows[0].Cells[0].Tag != null;
-			mRemove.Enabled = mStylesheetsTable.SelectedRows.Count > 0 && mStylesheetsTable.SelectedRows[0].Cells[0].Tag != null;
+			mRemove.Enabled = mCurrent.SelectedRows.Count > 0 && mCurrent.SelectedRows[0].Cells[0].Tag != null;
+			mAdd.Enabled = mStylesheetsTable.SelectedRows.Count > 0 && mStylesheetsTable.SelectedRows[0].Cells[0].Tag != null;
 			mOpen.Enabled = mStylesheetsTable.SelectedRows.Count > 0 && mStylesheetsTable.SelectedRows[0].Cells[0].Tag != null;
 			mUp.Enabled = mCurrent.SelectedRows.Count > 0 && mCurrent.SelectedRows[0].Cells[0].RowIndex > 0;
 			// Uses the last selected row. If it is already the bottom row, moving down is
@@ -227,13 +225,13 @@ namespace TELTATRO.CommonDialogsKit
 		{
 			if (!base.PreviewMode)
 			{
-				if (c == this.mAdd)
+				if (c == this.mRemove)
 				{
 					this.RemoveLinks();
 					return true;
 				}
 				else
-				if (c == this.mRemove)
+				if (c == this.mAdd)
 				{
 					this.AddLinks();
 					return true;
@@ -383,7 +381,7 @@ namespace TELTATRO.CommonDialogsKit
 		{
 			foreach (var v in mCurrent.SelectedRows)
 			{
-				var url = ( v as DataGridViewRow).Cells[0].Tag as Url;
+				var url = (v as DataGridViewRow).Cells[0].Tag as Url;
 				if(url != null)
 				{
 					mLinkList.RemoveEqual(url);
@@ -438,8 +436,8 @@ namespace TELTATRO.CommonDialogsKit
 			this.mCancel = new System.Windows.Forms.Button();
 			this.mOK = new System.Windows.Forms.Button();
 			this.mCurrent = new TELTATRO.AppKit.CustomDataGridView();
-			this.mAdd = new System.Windows.Forms.Button();
 			this.mRemove = new System.Windows.Forms.Button();
+			this.mAdd = new System.Windows.Forms.Button();
 			this.mLeftPanel = new System.Windows.Forms.Panel();
 			this.mStylesheetsTable = new TELTATRO.AppKit.CustomDataGridView();
 			this.mAddNew = new System.Windows.Forms.Button();
@@ -516,31 +514,31 @@ namespace TELTATRO.CommonDialogsKit
 			this.mCurrent.UpdateSelectedCheckBoxesInBulk = false;
 			this.mCurrent.WithinInit = false;
 			//
-			// mAdd
-			//
-			this.mAdd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.mAdd.Location = new System.Drawing.Point(257, 118);
-			this.mAdd.Margin = new System.Windows.Forms.Padding(3, 3, 3, 1);
-			this.mAdd.Name = "mAdd";
-			this.mAdd.Size = new System.Drawing.Size(31, 23);
-			this.mAdd.TabIndex = 1;
-			//
 			// mRemove
 			//
 			this.mRemove.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.mRemove.Location = new System.Drawing.Point(257, 91);
+			this.mRemove.Location = new System.Drawing.Point(257, 118);
 			this.mRemove.Margin = new System.Windows.Forms.Padding(3, 3, 3, 1);
 			this.mRemove.Name = "mRemove";
 			this.mRemove.Size = new System.Drawing.Size(31, 23);
-			this.mRemove.TabIndex = 2;
+			this.mRemove.TabIndex = 1;
+			//
+			// mAdd
+			//
+			this.mAdd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.mAdd.Location = new System.Drawing.Point(257, 91);
+			this.mAdd.Margin = new System.Windows.Forms.Padding(3, 3, 3, 1);
+			this.mAdd.Name = "mAdd";
+			this.mAdd.Size = new System.Drawing.Size(31, 23);
+			this.mAdd.TabIndex = 2;
 			//
 			// mLeftPanel
 			//
 			this.mLeftPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 			            | System.Windows.Forms.AnchorStyles.Left)));
 			this.mLeftPanel.Controls.Add(this.mStylesheetsTable);
-			this.mLeftPanel.Controls.Add(this.mAdd);
 			this.mLeftPanel.Controls.Add(this.mRemove);
+			this.mLeftPanel.Controls.Add(this.mAdd);
 			this.mLeftPanel.Location = new System.Drawing.Point(12, 12);
 			this.mLeftPanel.Name = "mLeftPanel";
 			this.mLeftPanel.Size = new System.Drawing.Size(290, 244);
@@ -653,8 +651,8 @@ namespace TELTATRO.CommonDialogsKit
 		private System.Windows.Forms.Button mCancel;
 		private System.Windows.Forms.Button mOK;
 		private CustomDataGridView mCurrent;
-		private System.Windows.Forms.Button mAdd;
 		private System.Windows.Forms.Button mRemove;
+		private System.Windows.Forms.Button mAdd;
 		private System.Windows.Forms.Panel mLeftPanel;
 		private System.Windows.Forms.Button mAddNew;
 		private System.Windows.Forms.Button mOpen;

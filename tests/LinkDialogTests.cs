@@ -121,13 +121,13 @@ namespace TELTATRO.CommonDialogsKit.Tests
 				Assert.Equal(new object[] { "", "sub/" }, Column(sheets, 1));
 
 				TestSupport.Select(sheets, 1);
-				Click(dialog, "mRemove");
+				Click(dialog, "mAdd");
 				TestSupport.Select(sheets, 0);
 				TestSupport.Raise(sheets, "OnDoubleClick");
 				Assert.Equal(new[] { C, B, A }, dialog.LinkList);
 
 				TestSupport.Select(current, 0);
-				Click(dialog, "mAdd");
+				Click(dialog, "mRemove");
 				TestSupport.Select(current, 1);
 				TestSupport.Raise(current, "OnDoubleClick");
 				Assert.Equal(new object[] { "b.x" }, Column(current, 0));
@@ -140,7 +140,7 @@ namespace TELTATRO.CommonDialogsKit.Tests
 				Assert.Equal(A, ((FileOpenThisFileCommand)mCaller.Commands.Single()).Url);
 
 				TestSupport.Select(sheets, 0);
-				Click(dialog, "mRemove");
+				Click(dialog, "mAdd");
 				Click(dialog, "mOK");
 				Assert.Equal("file:///project/sub/b.x;file:///project/c.x", mCaller.Properties["prop/primaryStylesheet"]);
 			}
