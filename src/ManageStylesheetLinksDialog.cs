@@ -22,7 +22,7 @@ namespace TELTATRO.CommonDialogsKit
 		private UrlList mAll;
 		private IStylesheetProvider mProvider;
 		private IUrl mSourceUrl;
-		private IUrl _relativeRoot;
+		private IUrl mRelativeRoot;
 		private System.ComponentModel.IContainer components;
 		public IStylesheetProvider StylesheetProvider
 		{
@@ -74,7 +74,7 @@ namespace TELTATRO.CommonDialogsKit
 		public ManageStylesheetLinksDialog(IUrl projectRoot)
 		{
 			InitializeComponent();
-			this._relativeRoot = projectRoot;
+			this.mRelativeRoot = projectRoot;
 			base.HelpSystemCSHID = "Stylesheet_Links_Dialog";
 			this.SetToolTip(this.mRemove, LocalizedStrings.Get(42, "Remove selected stylesheet from current links"));
 			this.SetToolTip(this.mAdd, LocalizedStrings.Get(43, "Add selected stylesheet to current links"));
@@ -128,27 +128,27 @@ namespace TELTATRO.CommonDialogsKit
 			{
 				this.OnControlClicked(this.mRemove);
 			});
-			var linkColid = new DataGridViewTextBoxColumn();
-			linkColid.Name = "Links";
-			linkColid.HeaderText = LocalizedStrings.Get(1, "Current Links");
-			linkColid.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-			linkColid.Resizable = DataGridViewTriState.False;
-			linkColid.ReadOnly = true;
-			mCurrent.Columns.Add(linkColid);
-			var pathColid = new DataGridViewTextBoxColumn();
-			pathColid.Name = "Path";
-			pathColid.HeaderText = LocalizedStrings.Get(2, "Path");
-			pathColid.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-			pathColid.Resizable = DataGridViewTriState.True;
-			pathColid.ReadOnly = true;
-			mCurrent.Columns.Add(pathColid);
-			var anotherColid = new DataGridViewTextBoxColumn();
-			anotherColid.Name = "Filler";
-			anotherColid.HeaderText = "";
-			anotherColid.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			anotherColid.Resizable = DataGridViewTriState.False;
-			anotherColid.ReadOnly = true;
-			mCurrent.Columns.Add(anotherColid);
+			var linksColumn = new DataGridViewTextBoxColumn();
+			linksColumn.Name = "Links";
+			linksColumn.HeaderText = LocalizedStrings.Get(1, "Current Links");
+			linksColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+			linksColumn.Resizable = DataGridViewTriState.False;
+			linksColumn.ReadOnly = true;
+			mCurrent.Columns.Add(linksColumn);
+			var pathColumn = new DataGridViewTextBoxColumn();
+			pathColumn.Name = "Path";
+			pathColumn.HeaderText = LocalizedStrings.Get(2, "Path");
+			pathColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+			pathColumn.Resizable = DataGridViewTriState.True;
+			pathColumn.ReadOnly = true;
+			mCurrent.Columns.Add(pathColumn);
+			var fillerColumn = new DataGridViewTextBoxColumn();
+			fillerColumn.Name = "Filler";
+			fillerColumn.HeaderText = "";
+			fillerColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			fillerColumn.Resizable = DataGridViewTriState.False;
+			fillerColumn.ReadOnly = true;
+			mCurrent.Columns.Add(fillerColumn);
 			
 			mStylesheetsTable.AllowUserToAddRows = false;
 			mStylesheetsTable.AllowUserToDeleteRows = false;
@@ -162,27 +162,27 @@ namespace TELTATRO.CommonDialogsKit
 			{
 				this.OnControlClicked(this.mAdd);
 			});
-			var nameColid = new DataGridViewTextBoxColumn();
-			nameColid.Name = "Stylesheets";
-			nameColid.HeaderText = LocalizedStrings.Get(3, "Stylesheets");
-			nameColid.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-			nameColid.Resizable = DataGridViewTriState.True;
-			nameColid.ReadOnly = true;
-			mStylesheetsTable.Columns.Add(nameColid);
-			var otherPathColid = new DataGridViewTextBoxColumn();
-			otherPathColid.Name = "Path";
-			otherPathColid.HeaderText = LocalizedStrings.Get(2, "Path");
-			otherPathColid.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-			otherPathColid.Resizable = DataGridViewTriState.True;
-			otherPathColid.ReadOnly = true;
-			mStylesheetsTable.Columns.Add(otherPathColid);
-			var otherFillerColid = new DataGridViewTextBoxColumn();
-			otherFillerColid.Name = "Filler";
-			otherFillerColid.HeaderText = "";
-			otherFillerColid.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			otherFillerColid.Resizable = DataGridViewTriState.False;
-			otherFillerColid.ReadOnly = true;
-			mStylesheetsTable.Columns.Add(otherFillerColid);
+			var stylesheetsColumn = new DataGridViewTextBoxColumn();
+			stylesheetsColumn.Name = "Stylesheets";
+			stylesheetsColumn.HeaderText = LocalizedStrings.Get(3, "Stylesheets");
+			stylesheetsColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+			stylesheetsColumn.Resizable = DataGridViewTriState.True;
+			stylesheetsColumn.ReadOnly = true;
+			mStylesheetsTable.Columns.Add(stylesheetsColumn);
+			var stylesheetPathColumn = new DataGridViewTextBoxColumn();
+			stylesheetPathColumn.Name = "Path";
+			stylesheetPathColumn.HeaderText = LocalizedStrings.Get(2, "Path");
+			stylesheetPathColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+			stylesheetPathColumn.Resizable = DataGridViewTriState.True;
+			stylesheetPathColumn.ReadOnly = true;
+			mStylesheetsTable.Columns.Add(stylesheetPathColumn);
+			var stylesheetFillerColumn = new DataGridViewTextBoxColumn();
+			stylesheetFillerColumn.Name = "Filler";
+			stylesheetFillerColumn.HeaderText = "";
+			stylesheetFillerColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			stylesheetFillerColumn.Resizable = DataGridViewTriState.False;
+			stylesheetFillerColumn.ReadOnly = true;
+			mStylesheetsTable.Columns.Add(stylesheetFillerColumn);
 
 			LoadCurrent();
 			LoadStylesheets();
@@ -271,9 +271,9 @@ namespace TELTATRO.CommonDialogsKit
 		/// </summary>
 		protected void MoveLinkUp()
 		{
-			foreach (var v in mCurrent.SelectedRows)
+			foreach (DataGridViewRow row in mCurrent.SelectedRows)
 			{
-				var url = (v as DataGridViewRow).Cells[0].Tag as Url;
+				var url = row.Cells[0].Tag as Url;
 				if (url != null)
 				{
 					int i = mLinkList.IndexOf(url);
@@ -295,9 +295,9 @@ namespace TELTATRO.CommonDialogsKit
 		}
 		protected void MoveLinkDown()
 		{
-			foreach (var v in mCurrent.SelectedRows)
+			foreach (DataGridViewRow row in mCurrent.SelectedRows)
 			{
-				var url = (v as DataGridViewRow).Cells[0].Tag as Url;
+				var url = row.Cells[0].Tag as Url;
 				if (url != null)
 				{
 					int i = mLinkList.IndexOf(url);
@@ -322,7 +322,7 @@ namespace TELTATRO.CommonDialogsKit
 			ClearList(this.mCurrent);
 			foreach (Url u in mLinkList)
 			{
-				mCurrent.Rows.Add(new object[] { u.Name, u.ToFolder().ToRelative(_relativeRoot).ToFileSystemPath() });
+				mCurrent.Rows.Add(new object[] { u.Name, u.ToFolder().ToRelative(mRelativeRoot).ToFileSystemPath() });
 				mCurrent.Rows[mCurrent.Rows.Count - 1].Cells[0].Tag = u;
 			}
 		}
@@ -348,7 +348,7 @@ namespace TELTATRO.CommonDialogsKit
 				// linked.
 				if (!u.Equals(SourceUrl))
 				{
-					mStylesheetsTable.Rows.Add(new object[] { u.Name, u.ToFolder().ToRelative(_relativeRoot).ToFileSystemPath() });
+					mStylesheetsTable.Rows.Add(new object[] { u.Name, u.ToFolder().ToRelative(mRelativeRoot).ToFileSystemPath() });
 					mStylesheetsTable.Rows[mStylesheetsTable.Rows.Count - 1].Cells[0].Tag = u;
 				}
 			}
@@ -361,9 +361,9 @@ namespace TELTATRO.CommonDialogsKit
 
 		protected void AddLinks()
 		{
-			foreach (var v in mStylesheetsTable.SelectedRows)
+			foreach (DataGridViewRow row in mStylesheetsTable.SelectedRows)
 			{
-				var url = (v as DataGridViewRow).Cells[0].Tag as Url;
+				var url = row.Cells[0].Tag as Url;
 				if (url != null)
 				{
 					// AddUnique keeps a stylesheet from being linked twice. Removing it from mAll
@@ -379,9 +379,9 @@ namespace TELTATRO.CommonDialogsKit
 		}
 		protected void RemoveLinks()
 		{
-			foreach (var v in mCurrent.SelectedRows)
+			foreach (DataGridViewRow row in mCurrent.SelectedRows)
 			{
-				var url = (v as DataGridViewRow).Cells[0].Tag as Url;
+				var url = row.Cells[0].Tag as Url;
 				if(url != null)
 				{
 					mLinkList.RemoveEqual(url);
@@ -409,14 +409,14 @@ namespace TELTATRO.CommonDialogsKit
 		}
 		protected void OpenFile()
 		{
-			foreach (var v in mStylesheetsTable.SelectedRows)
+			foreach (DataGridViewRow row in mStylesheetsTable.SelectedRows)
 			{
-				var url = (v as DataGridViewRow).Cells[0].Tag as Url;
+				var url = row.Cells[0].Tag as Url;
 				if (url != null)
 				{
-					var c = new FileOpenThisFileCommand(url);
+					var openCommand = new FileOpenThisFileCommand(url);
 					// Each selected stylesheet is opened through a command routed from Caller.
-					CommandRouter.TryInvoke(Caller as IResponder, this, c);
+					CommandRouter.TryInvoke(Caller as IResponder, this, openCommand);
 				}
 			}
 		}
@@ -431,8 +431,8 @@ namespace TELTATRO.CommonDialogsKit
 		}
 		private void InitializeComponent()
 		{
-			StringFormat stringFormat = new StringFormat();
-			StringFormat stringFormat2 = new StringFormat();
+			StringFormat currentRowIndexFormat = new StringFormat();
+			StringFormat stylesheetsRowIndexFormat = new StringFormat();
 			this.mCancel = new System.Windows.Forms.Button();
 			this.mOK = new System.Windows.Forms.Button();
 			this.mCurrent = new TELTATRO.AppKit.CustomDataGridView();
@@ -494,11 +494,11 @@ namespace TELTATRO.CommonDialogsKit
 			this.mCurrent.Name = "mCurrent";
 			this.mCurrent.RemoveRowsOnDelete = false;
 			this.mCurrent.RemoveSelectedRowsOnDelete = false;
-			stringFormat.Alignment = System.Drawing.StringAlignment.Far;
-			stringFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
-			stringFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-			stringFormat.Trimming = System.Drawing.StringTrimming.Character;
-			this.mCurrent.RowIndexFormat = stringFormat;
+			currentRowIndexFormat.Alignment = System.Drawing.StringAlignment.Far;
+			currentRowIndexFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
+			currentRowIndexFormat.LineAlignment = System.Drawing.StringAlignment.Center;
+			currentRowIndexFormat.Trimming = System.Drawing.StringTrimming.Character;
+			this.mCurrent.RowIndexFormat = currentRowIndexFormat;
 			this.mCurrent.RowIndexFormatRightMargin = 5;
 			this.mCurrent.SaveColumnOrder = true;
 			this.mCurrent.SaveUniqueColumnOrder = true;
@@ -567,11 +567,11 @@ namespace TELTATRO.CommonDialogsKit
 			this.mStylesheetsTable.Name = "mStylesheetsTable";
 			this.mStylesheetsTable.RemoveRowsOnDelete = false;
 			this.mStylesheetsTable.RemoveSelectedRowsOnDelete = false;
-			stringFormat2.Alignment = System.Drawing.StringAlignment.Far;
-			stringFormat2.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
-			stringFormat2.LineAlignment = System.Drawing.StringAlignment.Center;
-			stringFormat2.Trimming = System.Drawing.StringTrimming.Character;
-			this.mStylesheetsTable.RowIndexFormat = stringFormat2;
+			stylesheetsRowIndexFormat.Alignment = System.Drawing.StringAlignment.Far;
+			stylesheetsRowIndexFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
+			stylesheetsRowIndexFormat.LineAlignment = System.Drawing.StringAlignment.Center;
+			stylesheetsRowIndexFormat.Trimming = System.Drawing.StringTrimming.Character;
+			this.mStylesheetsTable.RowIndexFormat = stylesheetsRowIndexFormat;
 			this.mStylesheetsTable.RowIndexFormatRightMargin = 5;
 			this.mStylesheetsTable.SaveColumnOrder = true;
 			this.mStylesheetsTable.SaveUniqueColumnOrder = true;
