@@ -90,9 +90,9 @@ namespace TELTATRO.CommonDialogsKit
 			if(mHide == c) {
 				// The selection is read before reloading, because Rows.Clear discards it. It is
 				// then reapplied by value.
-				string rval = GetControlString(mTable);
+				string selectedCode = GetControlString(mTable);
 				LoadTable();
-				SetControl(mTable, rval);
+				SetControl(mTable, selectedCode);
 				return true;
 			}
 			return base.OnControlClicked (c);
@@ -132,11 +132,11 @@ namespace TELTATRO.CommonDialogsKit
 			mTable.Rows.Add();
 			// Cells are found by the column name "Language", which must match the Name set in
 			// OnDialogInit.
-			DataGridViewTextBoxCell nameColumn = mTable.Rows[i].Cells["Language"] as DataGridViewTextBoxCell;
-			nameColumn.Value = SharedStrings.DefaultValue;
+			DataGridViewTextBoxCell nameCell = mTable.Rows[i].Cells["Language"] as DataGridViewTextBoxCell;
+			nameCell.Value = SharedStrings.DefaultValue;
 			// The default entry is always first, is never filtered out, and is tagged "$default$"
 			// rather than with a language code.
-			nameColumn.Tag = "$default$";
+			nameCell.Tag = "$default$";
 
 			XmlLanguageManager mgr = XmlLanguageManager.Shared;
 			DictionaryController controller = DictionaryController.GetInstance();
@@ -145,24 +145,24 @@ namespace TELTATRO.CommonDialogsKit
 				bool spellCheck = language.SSCEDictionaries.Count > 0 || (controller.GetDictionary(language.Code) != null && controller.GetDictionary(language.Code).HasSpellCheck);
 				// The hide filter drops the languages without spell check. The "none" entry is kept
 				// here whatever the checkbox says.
-				if(!spellCheck && language.Code != "none" && mHide.Checked == true) continue;
+				if(!spellCheck && language.Code != "none" && mHide.Checked) continue;
 				// HideNone removes the "none" entry even when the checkbox is cleared.
-				if(HideNone == true && language.Code == "none") continue;
+				if(HideNone && language.Code == "none") continue;
 
 				i = mTable.RowCount;
 				mTable.Rows.Add();
 
-				nameColumn = mTable.Rows[i].Cells["Language"] as DataGridViewTextBoxCell;
-				nameColumn.Value = language.Language;
-				nameColumn.Tag = language.Code;
+				nameCell = mTable.Rows[i].Cells["Language"] as DataGridViewTextBoxCell;
+				nameCell.Value = language.Language;
+				nameCell.Tag = language.Code;
 
 				// A row is bold if it has spell check or is "none".
 				if(spellCheck || language.Code == "none") {
-					nameColumn.Style = new DataGridViewCellStyle();
+					nameCell.Style = new DataGridViewCellStyle();
 					// The bold font is derived from the dialog's own Font, so its size follows the
 					// page. One serves every bold row of every load and goes with the page.
 					if(mBoldFont == null) mBoldFont = new Font(Font, FontStyle.Bold);
-					nameColumn.Style.Font = mBoldFont;
+					nameCell.Style.Font = mBoldFont;
 				}
 			}
 
