@@ -26,7 +26,7 @@ namespace TELTATRO.CommonDialogsKit
 			mCancel.Text = SharedStrings.DialogCancel;
 			mOK.Text = SharedStrings.DialogOK;
 			mAddNew.Text = LocalizedStrings.Get(13, "Add...");
-			mStylesheetsTable.Text = "dataGridView1";
+			mPageLayoutsTable.Text = "dataGridView1";
 			mCurrent.Text = "dataGridView1";
 		}
 		
@@ -36,10 +36,10 @@ namespace TELTATRO.CommonDialogsKit
 
 			mCurrent.BackgroundColor = Color.White;
 			mCurrent.GridColor = Color.White;
-			mStylesheetsTable.BackgroundColor = Color.White;
-			mStylesheetsTable.GridColor = Color.White;
+			mPageLayoutsTable.BackgroundColor = Color.White;
+			mPageLayoutsTable.GridColor = Color.White;
 
-			mSplitter = this.WrapInVerticalSplitter(mLeftPanel, mStylesheetsTable);
+			mSplitter = this.WrapInVerticalSplitter(mLeftPanel, mPageLayoutsTable);
 			
 			// Setup configuration.
 			mCurrent.AllowUserToAddRows = false; 
@@ -81,18 +81,18 @@ namespace TELTATRO.CommonDialogsKit
 			}
 
 			// Setup configuration.
-			mStylesheetsTable.AllowUserToAddRows = false; 
-			mStylesheetsTable.AllowUserToDeleteRows = false;
-			mStylesheetsTable.AllowUserToOrderColumns = false;
-			mStylesheetsTable.AllowUserToResizeColumns = true;
-			mStylesheetsTable.AllowUserToResizeRows = false;
-			mStylesheetsTable.MultiSelect = true;
-			mStylesheetsTable.RowHeadersVisible = false;
-			mStylesheetsTable.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			mPageLayoutsTable.AllowUserToAddRows = false; 
+			mPageLayoutsTable.AllowUserToDeleteRows = false;
+			mPageLayoutsTable.AllowUserToOrderColumns = false;
+			mPageLayoutsTable.AllowUserToResizeColumns = true;
+			mPageLayoutsTable.AllowUserToResizeRows = false;
+			mPageLayoutsTable.MultiSelect = true;
+			mPageLayoutsTable.RowHeadersVisible = false;
+			mPageLayoutsTable.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			
 			// Double-clicking runs the same path as the Add button. It is ignored in preview mode
 			// and adds only rows that carry a Url tag.
-			mStylesheetsTable.DoubleClick += delegate(object c, EventArgs o) {
+			mPageLayoutsTable.DoubleClick += delegate(object c, EventArgs o) {
 				OnControlClicked(mAdd);
 			};
 			
@@ -104,7 +104,7 @@ namespace TELTATRO.CommonDialogsKit
 				col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 				col.Resizable = DataGridViewTriState.True;
 				col.ReadOnly = true;
-				mStylesheetsTable.Columns.Add(col);
+				mPageLayoutsTable.Columns.Add(col);
 			}
 			{
 				DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
@@ -113,7 +113,7 @@ namespace TELTATRO.CommonDialogsKit
 				col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 				col.Resizable = DataGridViewTriState.True;
 				col.ReadOnly = true;
-				mStylesheetsTable.Columns.Add(col);
+				mPageLayoutsTable.Columns.Add(col);
 			}
 			{
 				DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
@@ -122,14 +122,14 @@ namespace TELTATRO.CommonDialogsKit
 				col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 				col.Resizable = DataGridViewTriState.False;
 				col.ReadOnly = true;
-				mStylesheetsTable.Columns.Add(col);
+				mPageLayoutsTable.Columns.Add(col);
 			}
 			
 			// Both grids are filled only here, so LinkList, SourceUrl and PageLayoutProvider must
 			// be set before the dialog initializes. The provider is needed unless the dialog is in
 			// preview mode.
 			LoadCurrent();
-			LoadStylesheets();
+			LoadPageLayouts();
 		}
 
 		protected override void OnUpdateUI(Control c)
@@ -139,14 +139,14 @@ namespace TELTATRO.CommonDialogsKit
 			// Add is enabled only when the first selected row carries a Url tag. The placeholder
 			// row added when the project has no layouts has no tag, so selecting it leaves Add
 			// disabled.
-			mAdd.Enabled = mStylesheetsTable.SelectedRows.Count > 0 && mStylesheetsTable.SelectedRows[0].Cells[0].Tag != null;
+			mAdd.Enabled = mPageLayoutsTable.SelectedRows.Count > 0 && mPageLayoutsTable.SelectedRows[0].Cells[0].Tag != null;
 			mRemove.Enabled = mCurrent.SelectedRows.Count > 0 && mCurrent.SelectedRows[0].Cells[0].Tag != null;
 			mOpen.Enabled = mCurrent.SelectedRows.Count > 0 && mCurrent.SelectedRows[0].Cells[0].Tag != null;
 		}
 		
 		protected override void OnSelectedIndexChanged(Control c)
 		{
-			if(c == mStylesheetsTable)
+			if(c == mPageLayoutsTable)
 				return;
 			
 			base.OnSelectedIndexChanged(c);
@@ -170,7 +170,7 @@ namespace TELTATRO.CommonDialogsKit
 				}
 				else if(c == mAddNew)
 				{
-					AddNewStylesheet();
+					AddNewPageLayout();
 					return true;
 				}
 				else if(c == mOpen)
@@ -197,35 +197,35 @@ namespace TELTATRO.CommonDialogsKit
 			}
 		}
 		
-		protected void LoadStylesheets()
+		protected void LoadPageLayouts()
 		{
-			UrlList stylesheets = new UrlList();
+			UrlList pageLayouts = new UrlList();
 			
 			if(!PreviewMode)
-				mProvider.CollectPageLayouts(stylesheets);
+				mProvider.CollectPageLayouts(pageLayouts);
 			
-			mStylesheetsTable.Rows.Clear();
+			mPageLayoutsTable.Rows.Clear();
 			
-			foreach(Url url in stylesheets)
+			foreach(Url url in pageLayouts)
 			{
 				// The layout being edited is left out, so it can never be offered as a link to
 				// itself.
 				if(url.Equals(SourceUrl))
 					continue;
 				
-				mStylesheetsTable.Rows.Add(new object[] { url.Name, url.ToFolder().ToFileSystemPath() });
+				mPageLayoutsTable.Rows.Add(new object[] { url.Name, url.ToFolder().ToFileSystemPath() });
 					
-				mStylesheetsTable.Rows[mStylesheetsTable.Rows.Count - 1].Cells[0].Tag = url;
+				mPageLayoutsTable.Rows[mPageLayoutsTable.Rows.Count - 1].Cells[0].Tag = url;
 			}
 			
 			// The placeholder row has no Tag, so AddLinks skips it even when it is double-clicked.
-			if(mStylesheetsTable.Rows.Count == 0)
-				mStylesheetsTable.Rows.Add(new object[] { LocalizedStrings.Get(23, "(there are no page layouts)"), null });
+			if(mPageLayoutsTable.Rows.Count == 0)
+				mPageLayoutsTable.Rows.Add(new object[] { LocalizedStrings.Get(23, "(there are no page layouts)"), null });
 		}
 
 		protected void AddLinks()
 		{
-			foreach(DataGridViewRow sourceRow in mStylesheetsTable.SelectedRows)
+			foreach(DataGridViewRow sourceRow in mPageLayoutsTable.SelectedRows)
 			{
 				Url url = sourceRow.Cells[0].Tag as Url;
 				
@@ -253,15 +253,15 @@ namespace TELTATRO.CommonDialogsKit
 			OnUpdateUI(mCurrent);
 		}
 		
-		protected void AddNewStylesheet()
+		protected void AddNewPageLayout()
 		{
 			// A null result means no layout was created. The new layout is shown in the project
 			// list but is not linked automatically.
-			object newStylesheetUrl = mProvider.RunAddPageLayoutDialog(this);
+			object newPageLayoutUrl = mProvider.RunAddPageLayoutDialog(this);
 			
-			if(newStylesheetUrl != null)
+			if(newPageLayoutUrl != null)
 			{
-				LoadStylesheets();
+				LoadPageLayouts();
 				OnUpdateUI(mCurrent);
 			}
 		}
@@ -294,19 +294,19 @@ namespace TELTATRO.CommonDialogsKit
 		private void InitializeComponent()
 		{
 			System.Drawing.StringFormat currentRowIndexFormat = new System.Drawing.StringFormat();
-			System.Drawing.StringFormat stylesheetsRowIndexFormat = new System.Drawing.StringFormat();
+			System.Drawing.StringFormat pageLayoutsRowIndexFormat = new System.Drawing.StringFormat();
 			this.mCancel = new System.Windows.Forms.Button();
 			this.mOK = new System.Windows.Forms.Button();
 			this.mCurrent = new TELTATRO.AppKit.CustomDataGridView();
 			this.mAdd = new System.Windows.Forms.Button();
 			this.mRemove = new System.Windows.Forms.Button();
 			this.mLeftPanel = new System.Windows.Forms.Panel();
-			this.mStylesheetsTable = new TELTATRO.AppKit.CustomDataGridView();
+			this.mPageLayoutsTable = new TELTATRO.AppKit.CustomDataGridView();
 			this.mAddNew = new System.Windows.Forms.Button();
 			this.mOpen = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.mCurrent)).BeginInit();
 			this.mLeftPanel.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.mStylesheetsTable)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.mPageLayoutsTable)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// mCancel
@@ -397,39 +397,39 @@ namespace TELTATRO.CommonDialogsKit
 			this.mLeftPanel.Size = new System.Drawing.Size(290, 244);
 			this.mLeftPanel.TabIndex = 0;
 			// 
-			// mStylesheetsTable
+			// mPageLayoutsTable
 			// 
-			this.mStylesheetsTable.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.mPageLayoutsTable.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.mStylesheetsTable.AutoPatchHeaderCellsWithNonBreakingSpaces = true;
-			this.mStylesheetsTable.AutoSelectOnRightClick = true;
-			this.mStylesheetsTable.BackgroundColor = System.Drawing.Color.White;
-			this.mStylesheetsTable.BorderColor = System.Drawing.Color.DarkGray;
-			this.mStylesheetsTable.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.mStylesheetsTable.DisplayRowIndeces = false;
-			this.mStylesheetsTable.HandleClipboardCommands = true;
-			this.mStylesheetsTable.ListValueColumn = null;
-			this.mStylesheetsTable.Location = new System.Drawing.Point(306, 12);
-			this.mStylesheetsTable.Name = "mStylesheetsTable";
-			this.mStylesheetsTable.RemoveRowsOnDelete = false;
-			this.mStylesheetsTable.RemoveSelectedRowsOnDelete = false;
-			stylesheetsRowIndexFormat.Alignment = System.Drawing.StringAlignment.Far;
-			stylesheetsRowIndexFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
-			stylesheetsRowIndexFormat.LineAlignment = System.Drawing.StringAlignment.Center;
-			stylesheetsRowIndexFormat.Trimming = System.Drawing.StringTrimming.Character;
-			this.mStylesheetsTable.RowIndexFormat = stylesheetsRowIndexFormat;
-			this.mStylesheetsTable.RowIndexFormatRightMargin = 5;
-			this.mStylesheetsTable.Size = new System.Drawing.Size(265, 244);
-			this.mStylesheetsTable.SupportsFind = false;
-			this.mStylesheetsTable.SupportsReplace = false;
-			this.mStylesheetsTable.SyncXml = false;
-			this.mStylesheetsTable.SyncXmlChild = "Node";
-			this.mStylesheetsTable.SyncXmlFromChildValues = false;
-			this.mStylesheetsTable.SyncXmlRoot = "Root";
-			this.mStylesheetsTable.TabIndex = 1;
-			this.mStylesheetsTable.Text = "";
-			this.mStylesheetsTable.WithinInit = false;
+			this.mPageLayoutsTable.AutoPatchHeaderCellsWithNonBreakingSpaces = true;
+			this.mPageLayoutsTable.AutoSelectOnRightClick = true;
+			this.mPageLayoutsTable.BackgroundColor = System.Drawing.Color.White;
+			this.mPageLayoutsTable.BorderColor = System.Drawing.Color.DarkGray;
+			this.mPageLayoutsTable.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.mPageLayoutsTable.DisplayRowIndeces = false;
+			this.mPageLayoutsTable.HandleClipboardCommands = true;
+			this.mPageLayoutsTable.ListValueColumn = null;
+			this.mPageLayoutsTable.Location = new System.Drawing.Point(306, 12);
+			this.mPageLayoutsTable.Name = "mPageLayoutsTable";
+			this.mPageLayoutsTable.RemoveRowsOnDelete = false;
+			this.mPageLayoutsTable.RemoveSelectedRowsOnDelete = false;
+			pageLayoutsRowIndexFormat.Alignment = System.Drawing.StringAlignment.Far;
+			pageLayoutsRowIndexFormat.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None;
+			pageLayoutsRowIndexFormat.LineAlignment = System.Drawing.StringAlignment.Center;
+			pageLayoutsRowIndexFormat.Trimming = System.Drawing.StringTrimming.Character;
+			this.mPageLayoutsTable.RowIndexFormat = pageLayoutsRowIndexFormat;
+			this.mPageLayoutsTable.RowIndexFormatRightMargin = 5;
+			this.mPageLayoutsTable.Size = new System.Drawing.Size(265, 244);
+			this.mPageLayoutsTable.SupportsFind = false;
+			this.mPageLayoutsTable.SupportsReplace = false;
+			this.mPageLayoutsTable.SyncXml = false;
+			this.mPageLayoutsTable.SyncXmlChild = "Node";
+			this.mPageLayoutsTable.SyncXmlFromChildValues = false;
+			this.mPageLayoutsTable.SyncXmlRoot = "Root";
+			this.mPageLayoutsTable.TabIndex = 1;
+			this.mPageLayoutsTable.Text = "";
+			this.mPageLayoutsTable.WithinInit = false;
 			// 
 			// mAddNew
 			// 
@@ -458,7 +458,7 @@ namespace TELTATRO.CommonDialogsKit
 			this.ClientSize = new System.Drawing.Size(583, 295);
 			this.Controls.Add(this.mOpen);
 			this.Controls.Add(this.mAddNew);
-			this.Controls.Add(this.mStylesheetsTable);
+			this.Controls.Add(this.mPageLayoutsTable);
 			this.Controls.Add(this.mLeftPanel);
 			this.Controls.Add(this.mOK);
 			this.Controls.Add(this.mCancel);
@@ -469,7 +469,7 @@ namespace TELTATRO.CommonDialogsKit
 			this.Text = "Stylesheet Links";
 			((System.ComponentModel.ISupportInitialize)(this.mCurrent)).EndInit();
 			this.mLeftPanel.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.mStylesheetsTable)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.mPageLayoutsTable)).EndInit();
 			this.ResumeLayout(false);
 
 		}
@@ -522,7 +522,7 @@ namespace TELTATRO.CommonDialogsKit
 		private Button mAdd;
 		private Button mRemove;
 		private Panel mLeftPanel;
-		private CustomDataGridView mStylesheetsTable;
+		private CustomDataGridView mPageLayoutsTable;
 		private Button mAddNew;
 		private TELTATRO.CoreKit.UrlList mLinkList = new TELTATRO.CoreKit.UrlList();
 		private Button mOpen;

@@ -46,7 +46,7 @@ namespace TELTATRO.CommonDialogsKit.Tests
 			using (var dialog = OpenLayouts(false))
 			{
 				var current = TestSupport.Find<DataGridView>(dialog, "mCurrent");
-				var layouts = TestSupport.Find<DataGridView>(dialog, "mStylesheetsTable");
+				var layouts = TestSupport.Find<DataGridView>(dialog, "mPageLayoutsTable");
 				Assert.Equal(new object[] { "a.x", "b.x" }, Column(layouts, 0));
 
 				TestSupport.Select(layouts, 1);
@@ -75,7 +75,7 @@ namespace TELTATRO.CommonDialogsKit.Tests
 			mCaller.Files.Add(A);
 			using (var dialog = OpenLayouts(false))
 			{
-				var layouts = TestSupport.Find<DataGridView>(dialog, "mStylesheetsTable");
+				var layouts = TestSupport.Find<DataGridView>(dialog, "mPageLayoutsTable");
 				TestSupport.Select(layouts, 0);
 				Click(dialog, "mAdd");
 				TestSupport.Raise(layouts, "OnDoubleClick");
@@ -85,7 +85,7 @@ namespace TELTATRO.CommonDialogsKit.Tests
 			mCaller.Files.Clear();
 			using (var dialog = OpenLayouts(false))
 			{
-				var layouts = TestSupport.Find<DataGridView>(dialog, "mStylesheetsTable");
+				var layouts = TestSupport.Find<DataGridView>(dialog, "mPageLayoutsTable");
 				Assert.Equal(new object[] { "(there are no page layouts)" }, Column(layouts, 0));
 				TestSupport.Select(layouts, 0);
 				Assert.False(TestSupport.Find<Button>(dialog, "mAdd").Enabled);
