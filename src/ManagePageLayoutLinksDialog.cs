@@ -478,7 +478,7 @@ namespace TELTATRO.CommonDialogsKit
 		private IPageLayoutProvider mProvider;
 		private IUrl mSourceUrl;
 
-		public TELTATRO.CommonInterfacesKit.IPageLayoutProvider PageLayoutProvider
+		public IPageLayoutProvider PageLayoutProvider
 		{
 			get
 			{
@@ -489,7 +489,7 @@ namespace TELTATRO.CommonDialogsKit
 				this.mProvider = value;
 			}
 		}
-		public TELTATRO.CoreKit.IUrl SourceUrl
+		public IUrl SourceUrl
 		{
 			get
 			{
@@ -524,7 +524,7 @@ namespace TELTATRO.CommonDialogsKit
 		private Panel mLeftPanel;
 		private CustomDataGridView mPageLayoutsTable;
 		private Button mAddNew;
-		private TELTATRO.CoreKit.UrlList mLinkList = new TELTATRO.CoreKit.UrlList();
+		private UrlList mLinkList = new UrlList();
 		private Button mOpen;
 	}
 }
