@@ -142,7 +142,8 @@ namespace TELTATRO.CommonDialogsKit
 			DictionaryController controller = DictionaryController.GetInstance();
 			foreach(XmlLanguage language in mgr) {
 				// A language has spell check with SSCE dictionaries or the controller's dictionary.
-				bool spellCheck = language.SSCEDictionaries.Count > 0 || (controller.GetDictionary(language.Code) != null && controller.GetDictionary(language.Code).HasSpellCheck);
+				Lexicon dictionary = controller.GetDictionary(language.Code);
+				bool spellCheck = language.SSCEDictionaries.Count > 0 || (dictionary != null && dictionary.HasSpellCheck);
 				// The hide filter drops the languages without spell check. The "none" entry is kept
 				// here whatever the checkbox says.
 				if(!spellCheck && language.Code != "none" && mHide.Checked) continue;
